@@ -20,7 +20,7 @@ public class ChoseProductControl : MonoBehaviour
         {
             if (GameManager.Instance.baseProducts[b].indexGround == index)
             {
-                itemChoseProducts[a].Init(GameManager.Instance.GetDatazigg(GameManager.Instance.baseProducts[b].idProduct));
+                itemChoseProducts[a].Init(GameManager.Instance.GetBaseProduct(GameManager.Instance.baseProducts[b].idProduct));
                 a++;
                 if (a >= itemChoseProducts.Length)
                 {
