@@ -73,7 +73,7 @@ public static class Program
 
     /// <summary>
     /// The stand-in for the screen: the active objects, indented by hierarchy, with each Text's
-    /// text, each Image's sprite and each Animator's state.
+    /// text, each Image's sprite, each Animator's state and the player's counters.
     /// </summary>
     static void Show(GameObject go, int depth)
     {
@@ -82,6 +82,13 @@ public static class Program
             return;
         }
         string line = new string(' ', depth * 2) + go.name;
+        GameManager gameManager = go.GetComponent<GameManager>();
+        if (gameManager != null)
+        {
+            // The counters that the HUD shows.
+            line += " gold " + gameManager.GetTextUnit(gameManager.Profit) + ", gems " + gameManager.GetTextUnit(gameManager.Gem)
+                + ", seeds " + gameManager.GetTextUnit(gameManager.Seed);
+        }
         Text text = go.GetComponent<Text>();
         Image image = go.GetComponent<Image>();
         Animator animator = go.GetComponent<Animator>();

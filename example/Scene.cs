@@ -196,15 +196,15 @@ public static class Scene
 
         gameManager.baseItems = new[]
         {
-            Item(1, "Profit of all crops x\"Value\"", 0), Item(2, "Harvest \"Value\"% faster", 0),
-            Item(4, "Crop value x\"Value\"", 0), Item(15, "Get \"Value\" more seeds a harvest", 0),
+            Item(0, "\"Product\" profit x2", 0), Item(1, "Profit of all crops x\"Value\"", 0),
+            Item(2, "Harvest \"Value\"% faster", 0), Item(4, "Crop value x\"Value\"", 0), Item(15, "Get \"Value\" more seeds a harvest", 0),
             Item(26, "Get \"Value\" gold", 50), Item(33, "Cat tray", 0.99), Item(34, "Dog bowl", 1.99),
             Item(35, "Fish tank", 2.99), Item(36, "Fox tank", 4.99), Item(37, "Pony", 9.99), Item(38, "Planet", 19.99)
         };
         gameManager.listGroundData.structItemList = new List<StructItemList>
         {
             new StructItemList { idItem = 1, value = 2, price = 1000, state = BaseItem.State.gold },
-            new StructItemList { idItem = 2, value = 10, price = 1e6, state = BaseItem.State.gold },
+            new StructItemList { idItem = 2, value = 10, price = 5e21, state = BaseItem.State.gold },
             new StructItemList { idItem = 4, value = 2, price = 1e24, state = BaseItem.State.gold }
         };
         gameManager.listGroundData.itemSeedList = new List<StructItemList>

@@ -13,7 +13,6 @@ public class ItemOpenBoxGoldIap : MonoBehaviour
         {
             GameManager.Instance.BuyGoldBoxIAP(indexBox);
             // Only these box indexes send an event; any other index is granted with no event.
-            // Indexes 14 and 23 both send code 6.
             switch (indexBox)
             {
                 case 6:
@@ -23,7 +22,7 @@ public class ItemOpenBoxGoldIap : MonoBehaviour
                     GameManager.Instance.LogEventTop(0, 3);
                     break;
                 case 14:
-                    GameManager.Instance.LogEventTop(0, 6);
+                    GameManager.Instance.LogEventTop(0, 4);
                     break;
                 case 18:
                     GameManager.Instance.LogEventTop(0, 5);
