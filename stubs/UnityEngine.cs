@@ -472,7 +472,8 @@ namespace UnityEngine
         public void Play()
         {
             end = Engine.now + (clip == null ? 0 : clip.length);
-            System.Console.WriteLine("sound: " + gameObject.name + " plays " + (clip == null ? "nothing" : clip.name));
+            string source = (transform.parent == null ? "" : transform.parent.gameObject.name + "/") + gameObject.name;
+            System.Console.WriteLine("sound: " + source + " plays " + (clip == null ? "nothing" : clip.name));
         }
 
         public void Stop()

@@ -12,7 +12,7 @@ public class ServiceTests
         string output = Game.Output(() => popup.Init(5000));
         Assert.Equal("5K", popup.txtProfit.text);
         Assert.Equal("10K", popup.txtProfitx2.text);
-        Assert.Contains("sound: discoverOnSource plays discolverClip0", output);
+        Assert.Contains("sound: AudioControl/discoverOnSource plays discolverClip0", output);
         Assert.False(gameManager.productControl[0].anim.enabled);
         Assert.True(popup.adsLoad.activeSelf);
         Assert.False(popup.doubleAds.activeSelf);

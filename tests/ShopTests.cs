@@ -45,7 +45,7 @@ public class ShopTests
         Assert.Equal(500 + pay, gameManager.Profit);
         Assert.Equal(2, gameManager.listGroundData.structItemList.Count);
         Assert.Equal("Harvest 10% faster", gameManager.itemShopItems[0].desTxt.text);
-        Assert.Contains("sound: shopItemSource plays goldUpgradeClip", output);
+        Assert.Contains("sound: AudioControl/shopItemSource plays goldUpgradeClip", output);
         Assert.Equal(next, gameManager.dataConfig.questTutorial.indexQuest);
     }
 
@@ -58,14 +58,14 @@ public class ShopTests
         string cheap = Game.Output(() => gameManager.itemShopItems[3].Buy());
         Assert.Equal(40, gameManager.Seed);
         Assert.Equal(14, gameManager.dataConfig.questTutorial.indexQuest);
-        Assert.Contains("sound: shopItemSource plays seedUpgradeClip", cheap);
+        Assert.Contains("sound: AudioControl/shopItemSource plays seedUpgradeClip", cheap);
 
         gameManager.dataConfig.questTutorial.indexQuest = 13;
         string dear = Game.Output(() => gameManager.itemShopItems[3].Buy());
         Assert.Equal(0, gameManager.Seed);
         Assert.Empty(gameManager.listGroundData.itemSeedList);
         Assert.Equal(13, gameManager.dataConfig.questTutorial.indexQuest);
-        Assert.Contains("sound: discoverOnSource plays discolverClip0", dear);
+        Assert.Contains("sound: AudioControl/discoverOnSource plays discolverClip0", dear);
     }
 
     [Fact]

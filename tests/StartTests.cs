@@ -19,7 +19,7 @@ public class StartTests
         Assert.Equal(0, gameManager.dataConfig.questTutorial.indexQuest);
         Assert.False(gameManager.uIControl.btnUpgrade.activeSelf);
         Assert.True(gameManager.audioControl.BgSourceArray[0].isPlaying);
-        Assert.Contains("sound: BgSourceArray0 plays bgClip", output);
+        Assert.Contains("sound: AudioControl/BgSourceArray0 plays bgClip", output);
         Assert.Equal("1", gameManager.expControl.lvTxt.text);
         Assert.DoesNotContain("error", output);
     }
