@@ -421,7 +421,7 @@ namespace UnityEngine
         /// </summary>
         public static int Range(int min, int max)
         {
-            return max <= min ? min : random.Next(min, max);
+            return random.Next(min, max);
         }
     }
 
