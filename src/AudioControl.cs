@@ -345,6 +345,7 @@ public class AudioControl : MonoBehaviour
     public void ChangeMusic(float value)
     {
         bgSource.volume = value;
+        audioSpin.volume = value;
         for (int a = 0; a < BgSourceArray.Length; a++)
         {
             BgSourceArray[a].volume = value;

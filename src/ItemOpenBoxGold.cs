@@ -15,32 +15,30 @@ public class ItemOpenBoxGold : MonoBehaviour
         if(GameManager.Instance.CountGoldBox > 0)
         {
             txtFreeCount.text = GameManager.Instance.CountGoldBox.ToString();
-            // Checks activeInHierarchy, so a parent that is inactive makes these checks read false
-            // and SetActive is called anyway, which is harmless.
-            if (btnCash.activeInHierarchy)
+            if (btnCash.activeSelf)
             {
                 btnCash.SetActive(false);
             }
-            if (!btnFree.activeInHierarchy)
+            if (!btnFree.activeSelf)
             {
                 btnFree.SetActive(true);
             }
-            if (!freeObj.activeInHierarchy)
+            if (!freeObj.activeSelf)
             {
                 freeObj.SetActive(true);
             }
         }
         else
         {
-            if (freeObj.activeInHierarchy)
+            if (freeObj.activeSelf)
             {
                 freeObj.SetActive(false);
             }
-            if (btnFree.activeInHierarchy)
+            if (btnFree.activeSelf)
             {
                 btnFree.SetActive(false);
             }
-            if (!btnCash.activeInHierarchy)
+            if (!btnCash.activeSelf)
             {
                 btnCash.SetActive(true);
             }

@@ -123,6 +123,11 @@ public class ShopTests
         Assert.False(goldBox.btnFree.activeSelf);
         Assert.False(goldBox.freeObj.activeSelf);
 
+        gameManager.uIControl.boxPanel.SetActive(false);
+        gameManager.BuyGoldBoxIAP(2);
+        Assert.False(goldBox.btnCash.activeSelf);
+        Assert.True(goldBox.btnFree.activeSelf);
+
         gameManager.Profit = 3e19;
         box.Init();
         Assert.Equal("btShopSpr0", box.btImg.sprite.name);
