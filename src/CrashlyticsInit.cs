@@ -1,13 +1,10 @@
 using UnityEngine;
 using Firebase;
-using System.Threading.Tasks;
 using Firebase.Analytics;
 using System;
 
 public class CrashlyticsInit : MonoBehaviour
 {
-    private static Action<Task<DependencyStatus>> tq;
-
     void Start()
     {
         // The continuation may run off the main thread, so Unity objects should not be touched
