@@ -12,7 +12,7 @@ public class ItemOpenBox : MonoBehaviour
     public Text txtFreeCount;
     public GameObject objTien;
     public GameObject freeObj;
-    double k;
+    double price;
     public void Init()
     {
         if (GameManager.Instance.CountFreeBox > 0)
@@ -33,11 +33,11 @@ public class ItemOpenBox : MonoBehaviour
         {
             // Price triples with each box opened: 1e19 for the first, 3e19 after one, 9e19 after
             // two. Held as a double, so it never overflows, only loses precision.
-            k = System.Math.Pow(10, 19) * System.Math.Pow(3, GameManager.Instance.dataConfig.countOpenBox);
-            txtPrice.text = GameManager.Instance.GetTextUnit(k);
+            price = System.Math.Pow(10, 19) * System.Math.Pow(3, GameManager.Instance.dataConfig.countOpenBox);
+            txtPrice.text = GameManager.Instance.GetTextUnit(price);
             // Only the button sprite changes here; nothing in this class disables the button when
             // gold is short.
-            if (k <= GameManager.Instance.Profit)
+            if (price <= GameManager.Instance.Profit)
             {
                 btImg.sprite = GameManager.Instance.uIControl.btShopSpr[0];
             }

@@ -14,7 +14,7 @@ public class ItemShopItem : MonoBehaviour
     public Text priceTxt;
     public StructItemList structItem;
     public Button bt;
-    BaseItem v;
+    BaseItem item;
     BaseItem.State stateBase;
 
     /// <summary>
@@ -42,7 +42,7 @@ public class ItemShopItem : MonoBehaviour
             coinImg.gameObject.SetActive(true);
         }
         this.stateBase = state;
-        string dess = string.Empty;
+        string description = string.Empty;
         if (structItem != null)
         {
             priceTxt.text = GameManager.Instance.GetTextUnit(structItem.price);
@@ -66,15 +66,15 @@ public class ItemShopItem : MonoBehaviour
                     avaImg.SetNativeSize();
                     break;
                 case 3:
-                    dess = b.txtItem.Replace("\"Product\"", GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.index].idProduct).nameProduct);
-                    desTxt.text = dess.Replace("\"Value\"", structItem.value.ToString());
+                    description = b.txtItem.Replace("\"Product\"", GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.index].idProduct).nameProduct);
+                    desTxt.text = description.Replace("\"Value\"", structItem.value.ToString());
                     avaImg.sprite = b.sprAva;
                     avaImg.SetNativeSize();
                     break;
                 // Id 25 always shows 20, whatever structItem.value holds.
                 case 25:
-                    dess = b.txtItem.Replace("\"Product\"", GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.index].idProduct).nameProduct);
-                    desTxt.text = dess.Replace("\"Value\"", "20");
+                    description = b.txtItem.Replace("\"Product\"", GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.index].idProduct).nameProduct);
+                    desTxt.text = description.Replace("\"Value\"", "20");
                     avaImg.sprite = b.sprAva;
                     avaImg.SetNativeSize();
                     break;
@@ -106,15 +106,15 @@ public class ItemShopItem : MonoBehaviour
                     // from the id, so id 16 maps to data[0] and id 20 to data[4].
                     if (structItem.idItem < 15)
                     {
-                        dess = b.txtItem.Replace("\"Product\"", GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.index].idProduct).nameProduct);
-                        desTxt.text = dess.Replace("\"Value\"", structItem.value.ToString());
+                        description = b.txtItem.Replace("\"Product\"", GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.index].idProduct).nameProduct);
+                        desTxt.text = description.Replace("\"Value\"", structItem.value.ToString());
                         avaImg.sprite = GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.index].idProduct).defaultGroundSpr;
                         avaImg.SetNativeSize();
                     }
                     else
                     {
-                        dess = b.txtItem.Replace("\"Product\"", GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.idItem - 16].idProduct).nameProduct);
-                        desTxt.text = dess.Replace("\"Value\"", structItem.value.ToString());
+                        description = b.txtItem.Replace("\"Product\"", GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.idItem - 16].idProduct).nameProduct);
+                        desTxt.text = description.Replace("\"Value\"", structItem.value.ToString());
                         avaImg.sprite = GameManager.Instance.GetBaseProduct(GameManager.Instance.listGroundData.data[structItem.idItem - 16].idProduct).defaultGroundSpr;
                         avaImg.SetNativeSize();
                     }
@@ -130,7 +130,7 @@ public class ItemShopItem : MonoBehaviour
     /// </summary>
     public void Init(BaseItem b, BaseItem.State state)
     {
-        v = b;
+        item = b;
         structItem = null;
         switch (state)
         {
@@ -143,7 +143,7 @@ public class ItemShopItem : MonoBehaviour
                 coinImg.sprite = GameManager.Instance.uIControl.sprIconItmeShop[2];
                 coinImg.SetNativeSize();
                 farmeImg.sprite = GameManager.Instance.uIControl.sprFrameItemShop[2];
-                switch (v.idTypeItem)
+                switch (item.idTypeItem)
                 {
                     case 26:
                         // The gem price is printed raw, without GetTextUnit.
@@ -251,7 +251,7 @@ public class ItemShopItem : MonoBehaviour
     }
     /// <summary>
     /// Relies on the matching Init having run first: gold and seed read structItem, and gem and IAP
-    /// read v.
+    /// read item.
     /// </summary>
     public void Buy()
     {
@@ -298,10 +298,10 @@ public class ItemShopItem : MonoBehaviour
                 }
                 break;
             case BaseItem.State.gem:
-                if (v.basePrice <= GameManager.Instance.Gem)
+                if (item.basePrice <= GameManager.Instance.Gem)
                 {
-                    GameManager.Instance.BuyItemGem(v.idTypeItem);
-                    GameManager.Instance.nameCashClick = v.name;
+                    GameManager.Instance.BuyItemGem(item.idTypeItem);
+                    GameManager.Instance.nameCashClick = item.name;
                 }
                 else
                 {
@@ -309,7 +309,7 @@ public class ItemShopItem : MonoBehaviour
                 }
                 break;
             case BaseItem.State.iap:
-                switch (v.idTypeItem)
+                switch (item.idTypeItem)
                 {
                     // Only these item ids map to store products; any other IAP id does nothing. A
                     // null callback means nothing is granted here.
