@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class BoxFly : MonoBehaviour
 {
-    public void Init(Vector3 trs)
+    public void Init(Vector3 position)
     {
         gameObject.SetActive(true);
         transform.localScale = Vector3.one;
@@ -17,7 +17,7 @@ public class BoxFly : MonoBehaviour
         {
             GameManager.Instance.boxFlyList.Remove(this);
         }
-        transform.position = trs;
+        transform.position = position;
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ using UnityEngine;
 public class CoinFly : MonoBehaviour
 {
 
-    public void Init(Vector3 trs)
+    public void Init(Vector3 position)
     {
         gameObject.SetActive(true);
         // Removing it from the idle pool while it flies keeps it from being reused mid-flight.
@@ -15,7 +15,7 @@ public class CoinFly : MonoBehaviour
         {
             GameManager.Instance.coinFlyList.Remove(this);
         }
-        transform.position = trs;
+        transform.position = position;
         LeanTween.move(gameObject, GameManager.Instance.uIControl.coinAnim.transform.position, 1f).
             setEase(LeanTweenType.easeInQuad).setOnComplete(() =>
             {

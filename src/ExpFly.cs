@@ -8,7 +8,7 @@ using UnityEngine;
 public class ExpFly : MonoBehaviour
 {
 
-    public void Init(Vector3 trs)
+    public void Init(Vector3 position)
     {
         gameObject.SetActive(true);
         // Taken out of the idle pool while in flight so that it cannot be handed out twice.
@@ -16,7 +16,7 @@ public class ExpFly : MonoBehaviour
         {
             GameManager.Instance.expFlyList.Remove(this);
         }
-        transform.position = trs;
+        transform.position = position;
         LeanTween.move(gameObject, GameManager.Instance.uIControl.expAnim.transform.position, 1f).
             setEase(LeanTweenType.easeInQuad).setOnComplete(() =>
             {
