@@ -108,7 +108,7 @@ public class GetOffline : MonoBehaviour
             GameManager.Instance.uIControl.buttonTur.transform.GetChild(0).transform.localScale = new Vector3(-1,1,1);
             GameManager.Instance.uIControl.buttonTur.Init(GameManager.Instance.uIControl.btnUpgrade.transform,()=>
                 {
-                    GameManager.Instance.uIControl.buttonTur.transform.GetChild(0).transform.localScale = new Vector3(1,1,1);
+                    GameManager.Instance.uIControl.buttonTur.transform.GetChild(0).transform.localScale = Vector3.one;
                     GameManager.Instance.UpGradeButton();
                 }
             );
