@@ -43,7 +43,7 @@ public class FarmLevelUp : MonoBehaviour
                 animVongSang.gameObject.SetActive(true);
                 animVongSang.Initialize(true);
                 animVongSang.AnimationState.SetAnimation(0, "Level Up 2", false);
-                animVongSang.AnimationState.Complete += delegate (Spine.TrackEntry be)
+                animVongSang.AnimationState.Complete += delegate (Spine.TrackEntry trackEntry)
                 {
                     open = true;
                     // Levels below 10 other than 7 show a reward indexed by level - 2; level 2
